@@ -17,11 +17,15 @@ public class Done_AsteroidMove : MonoBehaviour {
 
 
         playermov Enemy = collision.gameObject.GetComponent<playermov>();
+        playermovP1 Enemy1 = collision.gameObject.GetComponent<playermovP1>();
+        playermovP2 Enemy2 = collision.gameObject.GetComponent<playermovP2>();
 
         if (collision.gameObject.tag == "Player")
         {
-            // Hitting the Player reloads the scene through DamageLine.
-            Enemy.DamageLine();
+            // Hitting the Player, whichever hero it is, reloads the scene through DamageLine.
+            if (Enemy != null) Enemy.DamageLine();
+            if (Enemy1 != null) Enemy1.DamageLine();
+            if (Enemy2 != null) Enemy2.DamageLine();
         }
         if (collision.gameObject.tag == "Respawn")
         {

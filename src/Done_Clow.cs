@@ -17,11 +17,14 @@ public class Done_Clow : MonoBehaviour
 
 
 	void OnTriggerEnter(Collider col) {
-		// This is only used after the tag check, so any Player-tagged object entering must carry
-		// playermov.
+		// Any of the three heroes may enter; the one it carries is sent back.
 		playermov test = col.gameObject.GetComponent<playermov> ();
+		playermovP1 test1 = col.gameObject.GetComponent<playermovP1> ();
+		playermovP2 test2 = col.gameObject.GetComponent<playermovP2> ();
 		if (col.gameObject.tag == "Player") {
-			test.DamageLine ();
+			if (test != null) test.DamageLine ();
+			if (test1 != null) test1.DamageLine ();
+			if (test2 != null) test2.DamageLine ();
 		}
 	}
 }

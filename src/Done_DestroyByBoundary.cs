@@ -1,8 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Declares no members, so attaching it adds no behaviour.
+/// The play area's boundary trigger: whatever leaves it is destroyed.
 /// </summary>
 public class Done_DestroyByBoundary : MonoBehaviour
 {
+	void OnTriggerExit (Collider other)
+	{
+		Destroy (other.gameObject);
+	}
 }

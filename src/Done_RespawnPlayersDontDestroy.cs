@@ -41,6 +41,7 @@ public class Done_RespawnPlayersDontDestroy : MonoBehaviour
 
     void Start()
     {
+        numplayer = PlayerPrefs.GetInt("numberPlayer");
     }
 
     /// <summary>
