@@ -41,7 +41,7 @@ public static class Scenes
 
 	static T Add<T>(string name, Transform parent) where T : Component, new() => Make(name, parent).AddComponent<T>();
 
-	static GameObject[] Panels(string name, int count, Transform parent, bool active)
+	public static GameObject[] Panels(string name, int count, Transform parent, bool active)
 	{
 		var panels = new GameObject[count];
 		for (int i = 0; i < count; i++)
@@ -49,7 +49,7 @@ public static class Scenes
 		return panels;
 	}
 
-	static Image[] Images(string name, int count, Transform parent)
+	public static Image[] Images(string name, int count, Transform parent)
 	{
 		var images = new Image[count];
 		for (int i = 0; i < count; i++)
