@@ -12,7 +12,7 @@ public class WorldTests : GameTest
 		return prefab;
 	}
 
-	static GameObject Armed(string name)
+	static GameObject Armed()
 	{
 		GameObject enemy = Thing("Untagged");
 		enemy.AddComponent<Rigidbody>().isKinematic = true;
@@ -25,7 +25,7 @@ public class WorldTests : GameTest
 	public void EnemiesFaceThePlayerFireAfterTheirDelayAndGoWhenHit()
 	{
 		GameObject player = Thing("Player", 3f);
-		GameObject enemy = Armed("Enemy");
+		GameObject enemy = Armed();
 		Done_WeaponController gun = enemy.AddComponent<Done_WeaponController>();
 		(gun.shot, gun.shotSpawn, gun.explosion, gun.delay, gun.speed) = (Counted("Shot"), enemy.transform, Host.Prefab("Boom"), 0.5f, 2f);
 		Host.Frame();
@@ -41,7 +41,7 @@ public class WorldTests : GameTest
 		Host.Touch(enemy, player, "OnTriggerExit");
 		Assert.True(gun.rb.isKinematic);
 
-		GameObject drone = Armed("Drone");
+		GameObject drone = Armed();
 		Done_DronePlayerHelp help = drone.AddComponent<Done_DronePlayerHelp>();
 		(help.shot, help.shotSpawn, help.explosion, help.delay) = (gun.shot, drone.transform, gun.explosion, 0.5f);
 		Host.Frame();
@@ -56,7 +56,7 @@ public class WorldTests : GameTest
 		Assert.False(enemy);
 		Assert.False(drone);
 
-		Teleport_Asteroid teleport = Armed("Teleport").AddComponent<Teleport_Asteroid>();
+		Teleport_Asteroid teleport = Armed().AddComponent<Teleport_Asteroid>();
 		(teleport.shot, teleport.shotSpawn, teleport.delay, teleport.fireRate) = (gun.shot, teleport.transform, 0.5f, 1f);
 		Host.Run(0.5f);
 		Assert.Equal(2, Counter.made);

@@ -30,7 +30,6 @@ namespace UnityEngine.SceneManagement
 			public IEnumerator body;
 			public int frame;
 			public float wake;
-			public bool done;
 		}
 
 		public static bool Quitting => quit;
@@ -41,19 +40,8 @@ namespace UnityEngine.SceneManagement
 		public static GameObject Prefab(string name) => new GameObject(name) { prefab = true };
 
 		// What the inspector does: sets a field, private or not, on a script.
-		public static void SetField(object target, string field, object value)
-		{
-			for (Type t = target.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (f != null)
-				{
-					f.SetValue(target, value);
-					return;
-				}
-			}
-			throw new MissingFieldException(target.GetType().Name, field);
-		}
+		public static void SetField(object target, string field, object value) =>
+			target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 
 		public static T Find<T>() where T : Component => objects.Where(Live).SelectMany(g => g.components.OfType<T>()).FirstOrDefault();
 
@@ -142,7 +130,6 @@ namespace UnityEngine.SceneManagement
 		{
 			if (!r.body.MoveNext())
 			{
-				r.done = true;
 				routines.Remove(r);
 				return;
 			}
@@ -156,7 +143,7 @@ namespace UnityEngine.SceneManagement
 			{
 				if (!r.owner || !r.owner.gameObject)
 					routines.Remove(r);
-				else if (!r.done && frame > r.frame && Time.time + 0.0001f >= r.wake)
+				else if (frame > r.frame && Time.time + 0.0001f >= r.wake)
 					Resume(r);
 			}
 		}
