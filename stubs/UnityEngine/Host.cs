@@ -78,12 +78,14 @@ namespace UnityEngine.SceneManagement
 			RunRoutines();
 			Call("LateUpdate");
 			foreach (var d in destroys.ToArray())
-				if (Time.time + 0.0001f >= d.time)
+				if (Due(d.time))
 				{
 					destroys.Remove(d);
 					DestroyNow(d.target);
 				}
 		}
+
+		static bool Due(float time) => Time.time + 0.0001f >= time;
 
 		static void Call(string message)
 		{
@@ -141,9 +143,9 @@ namespace UnityEngine.SceneManagement
 		{
 			foreach (Routine r in routines.ToArray())
 			{
-				if (!r.owner || !r.owner.gameObject)
+				if (!r.owner)
 					routines.Remove(r);
-				else if (frame > r.frame && Time.time + 0.0001f >= r.wake)
+				else if (frame > r.frame && Due(r.wake))
 					Resume(r);
 			}
 		}
