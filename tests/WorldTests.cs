@@ -123,6 +123,7 @@ public class WorldTests : GameTest
 		GameObject door = Scenes.Make("Door");
 		door.transform.position = new Vector3(10f, 0f, 0f);
 		door.AddComponent<Rigidbody>().isKinematic = true;
+		door.AddComponent<Collider>();
 		DoorOpenTransform opener = door.AddComponent<DoorOpenTransform>();
 		opener.Arrow = Scenes.Make("Arrow");
 		Host.Run(0.5f);

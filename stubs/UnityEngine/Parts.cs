@@ -34,7 +34,8 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		// The nearest active collider whose position lies within 0.5 of the ray's segment.
+		// The nearest active collider whose position lies within 0.5 of the ray's segment, other than
+		// one at the origin: a ray does not report the collider it starts in.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			Vector3 d = direction * (1f / direction.magnitude);
@@ -44,7 +45,7 @@ namespace UnityEngine
 			{
 				Vector3 p = c.transform.position - origin;
 				float along = Mathf.Clamp(p.x * d.x + p.y * d.y + p.z * d.z, 0f, maxDistance);
-				if ((p - d * along).magnitude <= 0.5f && along < nearest)
+				if (p.magnitude > 0f && (p - d * along).magnitude <= 0.5f && along < nearest)
 				{
 					nearest = along;
 					hitInfo.collider = c;
