@@ -52,7 +52,7 @@ public class Done_Menu : MonoBehaviour
 		}
 		if (this.loadScene2)
 		{
-			this.loadingTextScene2.color = new Color(this.loadingText.color.r, this.loadingText.color.g, this.loadingText.color.b, Mathf.PingPong(Time.time, 1f));
+			this.loadingTextScene2.color = new Color(this.loadingTextScene2.color.r, this.loadingTextScene2.color.g, this.loadingTextScene2.color.b, Mathf.PingPong(Time.time, 1f));
 		}
 	}
 

@@ -38,7 +38,7 @@ public class LineRenderFly : MonoBehaviour
 		}
 		
 		
-		if (!spin) {
+		else {
 			
 			transform.Translate (Vector3.right * move * Time.deltaTime);
 			

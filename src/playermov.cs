@@ -30,6 +30,8 @@ public class playermov : MonoBehaviour
 	public Transform shotSpawn;
 	public float timeBetweenBullets = 0.15f;
 	bool Magicfire = false;
+	int shots;
+	int shields;
 	public AudioClip jumpAudio;
 	public AudioClip weaponAudio;
 	public GameObject DefenseCircle;
@@ -153,6 +155,7 @@ public class playermov : MonoBehaviour
 	{
 		timer = 0;
 		Magicfire = true;
+		shots++;
 		anim.SetTrigger ("isSpace2");		
 		StartCoroutine (MagicFire ());
 	}	
@@ -169,7 +172,7 @@ public class playermov : MonoBehaviour
 		playerAudio.clip = weaponAudio;
 		playerAudio.Play();		
 		yield return new WaitForSeconds (0.5f);
-		Magicfire = false;
+		Magicfire = --shots > 0;
 	}
 	
 	void FixedUpdate()
@@ -248,6 +251,7 @@ public class playermov : MonoBehaviour
 	public void Defense()
 	{		
 		SphereRoll.colyes = true;
+		shields++;
 		GameObject clone = Instantiate (DefenseCircle, transform.position, transform.rotation) as GameObject;
 		clone.transform.parent = Player = GameObject.FindWithTag ("Player").transform;
 		StartCoroutine (TimerStop ());
@@ -259,8 +263,16 @@ public class playermov : MonoBehaviour
 	IEnumerator TimerStop()
 	{
 		yield return new WaitForSeconds (timestoper);
-		SphereRoll.colyes = false;
+		SphereRoll.colyes = --shields > 0;
 		evasion = evasion - 1000;
+	}
+	// The shields' TimerStop ends with the hero, so what it has not taken back yet goes here.
+	void OnDestroy()
+	{
+		if (shields > 0) {
+			SphereRoll.colyes = false;
+			evasion = evasion - 1000 * shields;
+		}
 	}	
 	/// <summary>
 	/// Restores the default stats and saves them. The Text labels keep their old values until

@@ -31,6 +31,8 @@ public class playermovP1 : MonoBehaviour
 	public float timeBetweenBullets = 0.15f;
 	public Transform target;
 	bool Magicfire = false;
+	int shots;
+	int shields;
 	public AudioClip jumpAudio;
 	public AudioClip weaponAudio;
 	public GameObject DefenseCircle;
@@ -152,6 +154,7 @@ public class playermovP1 : MonoBehaviour
 	{
 		timer = 0;
 		Magicfire = true;
+		shots++;
 		anim.SetTrigger ("isSpace2");		
 		StartCoroutine (MagicFire ());
 	}	
@@ -167,7 +170,7 @@ public class playermovP1 : MonoBehaviour
 		playerAudio.clip = weaponAudio;
 		playerAudio.Play();		
 		yield return new WaitForSeconds (0.5f);
-		Magicfire = false;
+		Magicfire = --shots > 0;
 	}	
 	
 	void FixedUpdate()
@@ -241,6 +244,7 @@ public class playermovP1 : MonoBehaviour
 	public void Defense()
 	{		
 		SphereRoll.colyes = true;
+		shields++;
 		GameObject clone = Instantiate (DefenseCircle, transform.position, transform.rotation) as GameObject;
 		clone.transform.parent = Player = GameObject.FindWithTag ("Player").transform;
 		StartCoroutine (TimerStop ());
@@ -252,8 +256,16 @@ public class playermovP1 : MonoBehaviour
 	IEnumerator TimerStop()
 	{
 		yield return new WaitForSeconds (timestoper);
-		SphereRoll.colyes = false;
+		SphereRoll.colyes = --shields > 0;
 		evasionP1 = evasionP1 - 1000;
+	}
+	// The shields' TimerStop ends with the hero, so what it has not taken back yet goes here.
+	void OnDestroy()
+	{
+		if (shields > 0) {
+			SphereRoll.colyes = false;
+			evasionP1 = evasionP1 - 1000 * shields;
+		}
 	}	
 	/// <summary>
 	/// Saves the default stats without refreshing the labels. StatsEvasion updates them.

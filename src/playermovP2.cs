@@ -28,6 +28,8 @@ public class playermovP2 : MonoBehaviour
     public GameObject shot;   
     public Transform shotSpawn;
     private bool Magicfire;
+    private int shots;
+    private int shields;
     public AudioClip jumpAudio;
     public AudioClip weaponAudio;
     public GameObject DefenseCircle;
@@ -207,6 +209,7 @@ public class playermovP2 : MonoBehaviour
     {
         timer = 0;
         Magicfire = true;
+        shots++;
 
         anim.SetTrigger("isSpace2");     
         StartCoroutine(MagicFire());
@@ -224,7 +227,7 @@ public class playermovP2 : MonoBehaviour
         playerAudio.clip = weaponAudio;
         playerAudio.Play();
         yield return new WaitForSeconds(0.5f);
-        Magicfire = false;
+        Magicfire = --shots > 0;
     }
     void FixedUpdate()
     {
@@ -325,6 +328,7 @@ public class playermovP2 : MonoBehaviour
     public void Defense()
     {
         SphereRoll.colyes = true;
+        shields++;
 
         (Instantiate(DefenseCircle, transform.position, transform.rotation) as GameObject).transform.parent = Player = GameObject.FindWithTag("Player").transform;
         StartCoroutine(TimerStop());
@@ -338,8 +342,17 @@ public class playermovP2 : MonoBehaviour
     IEnumerator TimerStop()
     {
         yield return new WaitForSeconds(timestoper);
-        SphereRoll.colyes = false;
+        SphereRoll.colyes = --shields > 0;
         evasionP2 -= 1000;
+    }
+    // The shields' TimerStop ends with the hero, so what it has not taken back yet goes here.
+    void OnDestroy()
+    {
+        if (shields > 0)
+        {
+            SphereRoll.colyes = false;
+            evasionP2 -= 1000 * shields;
+        }
     }
     /// <summary>
     /// Resets all three stats to their defaults and saves them. The labels are not updated here.

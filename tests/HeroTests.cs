@@ -86,6 +86,17 @@ public class HeroTests : GameTest
 		Assert.Equal(x, hero.transform.position.x);
 		Host.Run(0.1f);
 		Assert.NotEqual(x, hero.transform.position.x);
+
+		buttons.GetDownRight();
+		buttons.GetUpFire();
+		Host.Run(0.2f);
+		buttons.GetDownFire();
+		buttons.GetUpRight();
+		x = hero.transform.position.x;
+		Host.Run(0.68f);
+		Assert.Equal(x, hero.transform.position.x);
+		Host.Run(0.1f);
+		Assert.NotEqual(x, hero.transform.position.x);
 	}
 
 	[Fact]
@@ -140,6 +151,17 @@ public class HeroTests : GameTest
 		Assert.Equal(0, playermov.evasion);
 		Host.Run(0.04f);
 		Assert.Null(hero.GetComponentInChildren<SphereRoll>());
+
+		Host.Touch(hero, Thing("DefenseCube"), "OnTriggerEnter");
+		Host.Run(3f);
+		Host.Touch(hero, Thing("DefenseCube"), "OnTriggerEnter");
+		Host.Run(2.1f);
+		Assert.True(SphereRoll.colyes);
+		Assert.Equal(1000, playermov.evasion);
+		Host.Touch(hero, Thing("PlayerPlus"), "OnTriggerEnter");
+		Host.Frame();
+		Assert.False(SphereRoll.colyes);
+		Assert.Equal(0, playermov.evasion);
 	}
 
 	[Fact]

@@ -164,6 +164,8 @@ namespace UnityEngine.SceneManagement
 			{
 				foreach (GameObject part in g.Tree().ToArray())
 				{
+					foreach (MonoBehaviour b in part.components.OfType<MonoBehaviour>().ToArray())
+						Message(b, "OnDestroy", null);
 					part.destroyed = true;
 					part.components.ForEach(c => c.destroyed = true);
 					objects.Remove(part);
