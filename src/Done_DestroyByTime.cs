@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Done_DestroyByTime : MonoBehaviour
@@ -9,6 +8,6 @@ public class Done_DestroyByTime : MonoBehaviour
 	{
 		// Destroys this object lifetime seconds after Start; zero destroys it at the end of the
 		// current frame.
-		UnityEngine.Object.Destroy(base.gameObject, this.lifetime);
+		Destroy(base.gameObject, this.lifetime);
 	}
 }

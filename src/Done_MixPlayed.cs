@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -28,12 +27,8 @@ public class Done_MixPlayed : MonoBehaviour
 	{
 		AudioSource audio = base.GetComponent<AudioSource>();
 		// Integer Range excludes the maximum, so this yields 1 to 6, one value per branch below.
-		this.Rrandom = UnityEngine.Random.Range(1, 7);
-		int inspectorInt = this.Rrandom;
-		if (inspectorInt != 1)
-		{
-		}
-		else
+		this.Rrandom = Random.Range(1, 7);
+		if (this.Rrandom == 1)
 		{
 			Debug.Log("auido1");
 			audio.clip = this.otherClip;
@@ -45,11 +40,7 @@ public class Done_MixPlayed : MonoBehaviour
 			this.NextSong();
 			yield break;
 		}
-		inspectorInt = this.Rrandom;
-		if (inspectorInt != 2)
-		{
-		}
-		else
+		if (this.Rrandom == 2)
 		{
 			Debug.Log("auido2");
 			audio.clip = this.otherClip1;
@@ -58,11 +49,7 @@ public class Done_MixPlayed : MonoBehaviour
 			this.NextSong();
 			yield break;
 		}
-		inspectorInt = this.Rrandom;
-		if (inspectorInt != 3)
-		{
-		}
-		else
+		if (this.Rrandom == 3)
 		{
 			Debug.Log("auido3");
 			audio.clip = this.otherClip3;
@@ -71,11 +58,7 @@ public class Done_MixPlayed : MonoBehaviour
 			this.NextSong();
 			yield break;
 		}
-		inspectorInt = this.Rrandom;
-		if (inspectorInt != 4)
-		{
-		}
-		else
+		if (this.Rrandom == 4)
 		{
 			Debug.Log("auido4");
 			audio.clip = this.otherClip4;
@@ -84,11 +67,7 @@ public class Done_MixPlayed : MonoBehaviour
 			this.NextSong();
 			yield break;
 		}
-		inspectorInt = this.Rrandom;
-		if (inspectorInt != 5)
-		{
-		}
-		else
+		if (this.Rrandom == 5)
 		{
 			Debug.Log("auido5");
 			audio.clip = this.otherClip5;
@@ -97,11 +76,7 @@ public class Done_MixPlayed : MonoBehaviour
 			this.NextSong();
 			yield break;
 		}
-		inspectorInt = this.Rrandom;
-		if (inspectorInt != 6)
-		{
-		}
-		else
+		if (this.Rrandom == 6)
 		{
 			Debug.Log("auido6");
 			audio.clip = this.otherClip6;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Done_Mover : MonoBehaviour
@@ -16,7 +15,7 @@ public class Done_Mover : MonoBehaviour
 		base.GetComponent<Rigidbody>().velocity = base.transform.forward * this.speed;
 		this.CameraObj = GameObject.FindWithTag("MainCamera");
 		// Removed sec seconds after spawning (0.5 s by default), whether or not it hit anything.
-		UnityEngine.Object.Destroy(base.gameObject, this.sec);
+		Destroy(base.gameObject, this.sec);
 	}
 
 	private void OnCollisionEnter(Collision collision)
