@@ -25,7 +25,6 @@ public class Don_Clow : MonoBehaviour {
         /// </summary>
         void OnTriggerEnter(Collider col)
         {
-        playermov Enemy = col.gameObject.GetComponent<playermov>();
         if (col.gameObject.tag == "Player")
         {
             anim.SetTrigger("Clow");

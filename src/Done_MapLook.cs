@@ -25,16 +25,14 @@ public class Done_MapLook : MonoBehaviour
 	public void OpenMap()
 	{
 		// Needs an object tagged MainCamera carrying camerasmothfolowplayer, or this line throws.
-		camerasmothfolowplayer camerasmothfolowplayer = GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>();
-		camerasmothfolowplayer.Cameralook();
+		GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>().Cameralook();
 		this.bb[0].enabled = false;
 		this.bb[1].enabled = !this.bb[1].enabled;
 	}
 
 	public void OpenCam()
 	{
-		camerasmothfolowplayer camerasmothfolowplayer = GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>();
-		camerasmothfolowplayer.Up();
+		GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>().Up();
 		this.bb[0].enabled = !this.bb[0].enabled;
 		this.bb[1].enabled = false;
 	}

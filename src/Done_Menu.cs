@@ -127,8 +127,7 @@ public class Done_Menu : MonoBehaviour
 		// again.
 		this.MainCamera.tag = "Untagged";
 		this.Player.tag = "Player";
-		camerasmothfolowplayer camerasmothfolowplayer = GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>();
-		camerasmothfolowplayer.Up();
+		GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>().Up();
 	}
 
 	public void ShopChange()
@@ -144,8 +143,7 @@ public class Done_Menu : MonoBehaviour
 		this.Player3.tag = "Untagged";
 		this.Player.tag = "Untagged";
 		this.MainCamera.tag = "Player";
-		camerasmothfolowplayer camerasmothfolowplayer = GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>();
-		camerasmothfolowplayer.Up();
+		GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>().Up();
 	}
 
 	/// <summary>
@@ -178,8 +176,7 @@ public class Done_Menu : MonoBehaviour
 	private void FinishLoading()
 	{
 		this.yes = true;
-		Done_RespawnPlayersDontDestroy done_RespawnPlayersDontDestroy = GameObject.FindWithTag("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
-		done_RespawnPlayersDontDestroy.OnStart();
+		GameObject.FindWithTag("GameController").GetComponent<Done_RespawnPlayersDontDestroy>().OnStart();
 	}
 
 	public void Exit()

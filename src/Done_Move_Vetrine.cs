@@ -17,8 +17,7 @@ public class Done_Move_Vetrine : MonoBehaviour
 		this.Player2r.tag = "Untagged";
 		this.Player3r.tag = "Untagged";
 		this.Player1r.tag = "Player";
-		camerasmothfolowplayer camerasmothfolowplayer = GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>();
-		camerasmothfolowplayer.Up();
+		GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>().Up();
 	}
 
 	public void Player2()
@@ -26,8 +25,7 @@ public class Done_Move_Vetrine : MonoBehaviour
 		this.Player1r.tag = "Untagged";
 		this.Player3r.tag = "Untagged";
 		this.Player2r.tag = "Player";
-		camerasmothfolowplayer camerasmothfolowplayer = GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>();
-		camerasmothfolowplayer.Up();
+		GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>().Up();
 	}
 
 	public void Player3()
@@ -35,7 +33,6 @@ public class Done_Move_Vetrine : MonoBehaviour
 		this.Player2r.tag = "Untagged";
 		this.Player1r.tag = "Untagged";
 		this.Player3r.tag = "Player";
-		camerasmothfolowplayer camerasmothfolowplayer = GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>();
-		camerasmothfolowplayer.Up();
+		GameObject.FindWithTag("MainCamera").GetComponent<camerasmothfolowplayer>().Up();
 	}
 }
