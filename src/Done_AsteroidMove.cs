@@ -16,16 +16,16 @@ public class Done_AsteroidMove : MonoBehaviour {
     {
 
 
-        playermov Enemy = collision.gameObject.GetComponent<playermov>();
-        playermovP1 Enemy1 = collision.gameObject.GetComponent<playermovP1>();
-        playermovP2 Enemy2 = collision.gameObject.GetComponent<playermovP2>();
+        playermov player = collision.gameObject.GetComponent<playermov>();
+        playermovP1 player1 = collision.gameObject.GetComponent<playermovP1>();
+        playermovP2 player2 = collision.gameObject.GetComponent<playermovP2>();
 
         if (collision.gameObject.tag == "Player")
         {
             // Hitting the Player, whichever hero it is, reloads the scene through DamageLine.
-            if (Enemy != null) Enemy.DamageLine();
-            if (Enemy1 != null) Enemy1.DamageLine();
-            if (Enemy2 != null) Enemy2.DamageLine();
+            if (player != null) player.DamageLine();
+            if (player1 != null) player1.DamageLine();
+            if (player2 != null) player2.DamageLine();
         }
         if (collision.gameObject.tag == "Respawn")
         {

@@ -18,13 +18,13 @@ public class Done_Clow : MonoBehaviour
 
 	void OnTriggerEnter(Collider col) {
 		// Any of the three heroes may enter; the one it carries is sent back.
-		playermov test = col.gameObject.GetComponent<playermov> ();
-		playermovP1 test1 = col.gameObject.GetComponent<playermovP1> ();
-		playermovP2 test2 = col.gameObject.GetComponent<playermovP2> ();
+		playermov player = col.gameObject.GetComponent<playermov> ();
+		playermovP1 player1 = col.gameObject.GetComponent<playermovP1> ();
+		playermovP2 player2 = col.gameObject.GetComponent<playermovP2> ();
 		if (col.gameObject.tag == "Player") {
-			if (test != null) test.DamageLine ();
-			if (test1 != null) test1.DamageLine ();
-			if (test2 != null) test2.DamageLine ();
+			if (player != null) player.DamageLine ();
+			if (player1 != null) player1.DamageLine ();
+			if (player2 != null) player2.DamageLine ();
 		}
 	}
 }

@@ -139,28 +139,28 @@ public class Done_RespawnPlayers : MonoBehaviour
     /// </summary>
     public void ChangePlayer0()
     {
-        Done_RespawnPlayersDontDestroy PackChange = GameObject.FindWithTag("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
-        PackChange.ChangePlayer0();
+        Done_RespawnPlayersDontDestroy respawn = GameObject.FindWithTag("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
+        respawn.ChangePlayer0();
 
-        playermov resetmoder = GameObject.FindGameObjectWithTag("Player").GetComponent<playermov>();
-        resetmoder.VictoryV();
+        playermov player = GameObject.FindGameObjectWithTag("Player").GetComponent<playermov>();
+        player.VictoryV();
     }
     public void ChangePlayer1()
     {
-        Done_RespawnPlayersDontDestroy PackChange = GameObject.FindWithTag("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
-        PackChange.ChangePlayer1();
+        Done_RespawnPlayersDontDestroy respawn = GameObject.FindWithTag("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
+        respawn.ChangePlayer1();
 
-        playermovP1 resetmoder = GameObject.FindGameObjectWithTag("Player").GetComponent<playermovP1>();
-        resetmoder.VictoryV();
+        playermovP1 player = GameObject.FindGameObjectWithTag("Player").GetComponent<playermovP1>();
+        player.VictoryV();
     }
 
     public void ChangePlayer2()
     {
-        Done_RespawnPlayersDontDestroy PackChange = GameObject.FindWithTag("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
-        PackChange.ChangePlayer2();
+        Done_RespawnPlayersDontDestroy respawn = GameObject.FindWithTag("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
+        respawn.ChangePlayer2();
 
-        playermovP2 resetmoder = GameObject.FindGameObjectWithTag("Player").GetComponent<playermovP2>();
-        resetmoder.VictoryV();
+        playermovP2 player = GameObject.FindGameObjectWithTag("Player").GetComponent<playermovP2>();
+        player.VictoryV();
     }
 
     public void ChangePlayerClose()

@@ -62,13 +62,13 @@ public class Done_ScorePoints : MonoBehaviour
             coint -= 1000;
             // Done_RespawnPlayers is looked up on the object tagged "Enemy", so that tag must sit
             // on the screen holding it.
-            Done_RespawnPlayers Sorry2num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry2num.Player2num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Player2num();
         }
         else
         {
-            Done_RespawnPlayers Sorry2num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry2num.Sorry2num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Sorry2num();
 
         }
     }
@@ -77,13 +77,13 @@ public class Done_ScorePoints : MonoBehaviour
         if (coint >= 2000)
         {
             coint -= 2000;
-            Done_RespawnPlayers Sorry2num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry2num.Player3num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Player3num();
         }
         else
         {
-            Done_RespawnPlayers Sorry2num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry2num.Sorry3num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Sorry3num();
 
         }
     }
@@ -99,16 +99,16 @@ public class Done_ScorePoints : MonoBehaviour
             playermov.SpeedM++;
             // The current player has to carry the matching movement script, or StatsEvasion is
             // called on null after the coins are already gone.
-            playermov resetmove = GameObject.FindWithTag("Player").GetComponent<playermov>();
-            resetmove.StatsEvasion();
-            Done_RespawnPlayers cheack = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            playermov player = GameObject.FindWithTag("Player").GetComponent<playermov>();
+            player.StatsEvasion();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
             // The stats panels close after a purchase, so the next one needs the panel reopened.
-            cheack.GetStatsClose();
+            respawn.GetStatsClose();
         }
         else
         {
-            Done_RespawnPlayers Sorry0num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry0num.Sorry0num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Sorry0num();
 
         }
     }
@@ -118,17 +118,17 @@ public class Done_ScorePoints : MonoBehaviour
         {
             coint -= 100;
             playermovP1.SpeedMp1++;
-            playermovP1 resetmove = GameObject.FindWithTag("Player").GetComponent<playermovP1>();
-            resetmove.StatsEvasion();
-            Done_RespawnPlayers cheack = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            cheack.GetStatsClose();
+            playermovP1 player = GameObject.FindWithTag("Player").GetComponent<playermovP1>();
+            player.StatsEvasion();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.GetStatsClose();
         }
         else
         {
             // The second character's upgrades fall back to the character 2 shop message, and the
             // third's to the character 3 one.
-            Done_RespawnPlayers Sorry2num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry2num.Sorry2num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Sorry2num();
 
         }
     }
@@ -138,15 +138,15 @@ public class Done_ScorePoints : MonoBehaviour
         {
             coint -= 100;
             playermovP2.SpeedMp2++;
-            playermovP2 resetmove = GameObject.FindWithTag("Player").GetComponent<playermovP2>();
-            resetmove.StatsEvasion();
-            Done_RespawnPlayers cheack = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            cheack.GetStatsClose();
+            playermovP2 player = GameObject.FindWithTag("Player").GetComponent<playermovP2>();
+            player.StatsEvasion();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.GetStatsClose();
         }
         else
         {
-            Done_RespawnPlayers Sorry3num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry3num.Sorry3num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Sorry3num();
 
         }
     }
@@ -156,15 +156,15 @@ public class Done_ScorePoints : MonoBehaviour
         {
             coint -= 100;
             playermov.JumpH++;
-            playermov resetmove = GameObject.FindWithTag("Player").GetComponent<playermov>();
-            resetmove.StatsEvasion();
-            Done_RespawnPlayers cheack = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            cheack.GetStatsClose();
+            playermov player = GameObject.FindWithTag("Player").GetComponent<playermov>();
+            player.StatsEvasion();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.GetStatsClose();
         }
         else
         {
-            Done_RespawnPlayers Sorry0num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry0num.Sorry0num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Sorry0num();
 
         }
     }
@@ -174,15 +174,15 @@ public class Done_ScorePoints : MonoBehaviour
         {
             coint -= 100;
             playermovP1.JumpHp1++;
-            playermovP1 resetmove = GameObject.FindWithTag("Player").GetComponent<playermovP1>();
-            resetmove.StatsEvasion();
-            Done_RespawnPlayers cheack = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            cheack.GetStatsClose();
+            playermovP1 player = GameObject.FindWithTag("Player").GetComponent<playermovP1>();
+            player.StatsEvasion();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.GetStatsClose();
         }
         else
         {
-            Done_RespawnPlayers Sorry2num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry2num.Sorry2num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Sorry2num();
 
         }
     }
@@ -192,15 +192,15 @@ public class Done_ScorePoints : MonoBehaviour
         {
             coint -= 100;
             playermovP2.JumpHp2++;
-            playermovP2 resetmove = GameObject.FindWithTag("Player").GetComponent<playermovP2>();
-            resetmove.StatsEvasion();
-            Done_RespawnPlayers cheack = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            cheack.GetStatsClose();
+            playermovP2 player = GameObject.FindWithTag("Player").GetComponent<playermovP2>();
+            player.StatsEvasion();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.GetStatsClose();
         }
         else
         {
-            Done_RespawnPlayers Sorry3num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry3num.Sorry3num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Sorry3num();
 
         }
     }
@@ -210,15 +210,15 @@ public class Done_ScorePoints : MonoBehaviour
         {
             coint -= 100;
             playermov.evasion++;
-            playermov resetmove = GameObject.FindWithTag("Player").GetComponent<playermov>();
-            resetmove.StatsEvasion();
-            Done_RespawnPlayers cheack = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            cheack.GetStatsClose();
+            playermov player = GameObject.FindWithTag("Player").GetComponent<playermov>();
+            player.StatsEvasion();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.GetStatsClose();
         }
         else
         {
-            Done_RespawnPlayers Sorry0num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry0num.Sorry0num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Sorry0num();
 
         }
     }
@@ -228,15 +228,15 @@ public class Done_ScorePoints : MonoBehaviour
         {
             coint -= 100;
             playermovP1.evasionP1++;
-            playermovP1 resetmove = GameObject.FindWithTag("Player").GetComponent<playermovP1>();
-            resetmove.StatsEvasion();
-            Done_RespawnPlayers cheack = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            cheack.GetStatsClose();
+            playermovP1 player = GameObject.FindWithTag("Player").GetComponent<playermovP1>();
+            player.StatsEvasion();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.GetStatsClose();
         }
         else
         {
-            Done_RespawnPlayers Sorry2num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry2num.Sorry2num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Sorry2num();
 
         }
     }
@@ -246,15 +246,15 @@ public class Done_ScorePoints : MonoBehaviour
         {
             coint -= 100;
             playermovP2.evasionP2++;
-            playermovP2 resetmove = GameObject.FindWithTag("Player").GetComponent<playermovP2>();
-            resetmove.StatsEvasion();
-            Done_RespawnPlayers cheack = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            cheack.GetStatsClose();
+            playermovP2 player = GameObject.FindWithTag("Player").GetComponent<playermovP2>();
+            player.StatsEvasion();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.GetStatsClose();
         }
         else
         {
-            Done_RespawnPlayers Sorry3num = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
-            Sorry3num.Sorry3num();
+            Done_RespawnPlayers respawn = GameObject.FindWithTag("Enemy").GetComponent<Done_RespawnPlayers>();
+            respawn.Sorry3num();
 
         }
     }

@@ -36,7 +36,7 @@ using System.Collections;
 
   public void OpenOn(){
    
-    StartCoroutine(OpenLvvll());
+    StartCoroutine(OpenLevels());
     Debug.Log("yes");
   }
   
@@ -44,7 +44,7 @@ using System.Collections;
   /// Checks run in order, so openlevel 3 reveals slots 0 to 2; values above 10 act like 10, and 0
   /// or less reveals none.
   /// </summary>
-  IEnumerator OpenLvvll()
+  IEnumerator OpenLevels()
 
   {
     yield return new WaitForSeconds(0.25f);

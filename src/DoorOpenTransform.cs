@@ -10,7 +10,7 @@ public class DoorOpenTransform : MonoBehaviour {
 	private RaycastHit hit;
 
 	private bool scale_stop;
-	private float rage = 0.5f;
+	private float range = 0.5f;
 
 	void Start () {
 		scale_stop = false;
@@ -19,11 +19,11 @@ public class DoorOpenTransform : MonoBehaviour {
 	void Update () {
 		// The ray points along local left and is 0.5 units long, so only a player that close
 		// triggers the growth.
-		Vector3 fwd = transform.TransformDirection (Vector3.left)*rage;
+		Vector3 fwd = transform.TransformDirection (Vector3.left)*range;
 
 		Debug.DrawRay (transform.position, fwd, Color.green);
 		
-		if (Physics.Raycast (transform.position, fwd, out hit, rage)) 
+		if (Physics.Raycast (transform.position, fwd, out hit, range)) 
 		{
 			if(hit.collider.tag == "Player")
 			{

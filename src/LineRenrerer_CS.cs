@@ -13,7 +13,7 @@ public class LineRenrerer_CS : MonoBehaviour
 	private Ray shootRay;
 	private RaycastHit hit;
 	
-	private float rage = 9;
+	private float range = 9;
 	
 	
 	void Start()
@@ -64,7 +64,7 @@ public class LineRenrerer_CS : MonoBehaviour
 		
 		
 		// Hits are tested straight up in world space for 9 units, whatever the beam's rotation.
-		if (Physics.Raycast (transform.position, Vector3.up, out hit, rage)) {
+		if (Physics.Raycast (transform.position, Vector3.up, out hit, range)) {
 			
 			playermov player = hit.collider.GetComponent<playermov> ();
 			

@@ -16,11 +16,11 @@ public class playermov : MonoBehaviour
 	public float moveSpeed;
 	public float turnSpeed;
 	public int EvasionShow;
-	float yRotation = 270f;
-	float xRotation = 90f;	
+	float leftRotation = 270f;
+	float rightRotation = 90f;	
 	private Animator anim;
-	bool y = false;
-	bool x = false;
+	bool faceLeft = false;
+	bool faceRight = false;
 	public float speedwallup;
 	private Rigidbody rb;
 	public bool grounded;
@@ -51,8 +51,8 @@ public class playermov : MonoBehaviour
 		anim = GetComponentInChildren<Animator>();
 		rb = GetComponent <Rigidbody> ();
 		hitParticles = GetComponentInChildren<ParticleSystem>();
-		y = false;
-		x = false;
+		faceLeft = false;
+		faceRight = false;
 		Magicfire = false;
 		// Missing keys fall back to 50 jump and 6.5 speed, and evasion to 0. Writing the values
 		// straight back makes the keys exist from the first run. Text needs at least three
@@ -179,11 +179,11 @@ public class playermov : MonoBehaviour
 	{		
 		// The flags set while walking take effect on the next physics step. Movement follows
 		// transform.forward, so 270 walks left and 90 walks right.
-		if ( y == true)  {
-			transform.eulerAngles = new Vector3 (0, yRotation, 0);			
+		if ( faceLeft == true)  {
+			transform.eulerAngles = new Vector3 (0, leftRotation, 0);			
 		} 
-		else if ( x == true) {
-			transform.eulerAngles = new Vector3 (0, xRotation, 0);			
+		else if ( faceRight == true) {
+			transform.eulerAngles = new Vector3 (0, rightRotation, 0);			
 		}
 		if(grounded) {			
 			// Applies force on every physics step the jump is held. With JumpH 50 each step adds
@@ -211,8 +211,8 @@ public class playermov : MonoBehaviour
 			if(Input.GetKey(KeyCode.LeftArrow) || left) {						
 						anim.SetBool ("IsWalking", true);
 						rb.MovePosition (transform.position + transform.forward * moveSpeed * Time.deltaTime);							
-						y = true;
-						x = false;
+						faceLeft = true;
+						faceRight = false;
 					}
 			// Only the left input clears IsWalking. The right branch below sets it back to true in
 			// the same step.
@@ -221,8 +221,8 @@ public class playermov : MonoBehaviour
 			}		
 			if(Input.GetKey(KeyCode.RightArrow) || right) {
 						rb.MovePosition (transform.position + transform.forward * moveSpeed * Time.deltaTime);
-						x = true;
-						y = false;	
+						faceRight = true;
+						faceLeft = false;	
 						anim.SetBool ("IsWalking", true);										
 			}					
 		}		
@@ -242,8 +242,8 @@ public class playermov : MonoBehaviour
 	{
 		isDead = true;
 		Destroy (gameObject);
-		Done_RespawnPlayersDontDestroy Score = GameObject.FindWithTag ("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
-		Score.OnStart ();
+		Done_RespawnPlayersDontDestroy respawn = GameObject.FindWithTag ("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
+		respawn.OnStart ();
 		// Reloading the active scene restarts the level. The stats persist because they are static
 		// and saved in PlayerPrefs.
 		Application.LoadLevel (Application.loadedLevel);	

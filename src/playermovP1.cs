@@ -16,11 +16,11 @@ public class playermovP1 : MonoBehaviour
 	public float moveSpeed;
 	public float turnSpeed;
 	public int EvasionShow;
-	float yRotation = 270f;
-	float xRotation = 90f;	
+	float leftRotation = 270f;
+	float rightRotation = 90f;	
 	private Animator anim;
-	bool y = false;
-	bool x = false;
+	bool faceLeft = false;
+	bool faceRight = false;
 	public float speedwallup;
 	private Rigidbody rb;
 	public bool grounded;
@@ -52,8 +52,8 @@ public class playermovP1 : MonoBehaviour
 		anim = GetComponentInChildren<Animator>();
 		rb = GetComponent <Rigidbody> ();
 		hitParticles = GetComponentInChildren<ParticleSystem>();
-		y = false;
-		x = false;
+		faceLeft = false;
+		faceRight = false;
 		Magicfire = false;
 		// Defaults for this hero are 52 jump and 7 speed, with evasion 0 when unset. Writing back
 		// creates the keys on first launch. Text must hold at least three labels.
@@ -177,11 +177,11 @@ public class playermovP1 : MonoBehaviour
 	{		
 		// The facing chosen by the last move is applied here, one physics step later. Both moves
 		// advance along transform.forward.
-		if ( y == true)  {
-			transform.eulerAngles = new Vector3 (0, yRotation, 0);			
+		if ( faceLeft == true)  {
+			transform.eulerAngles = new Vector3 (0, leftRotation, 0);			
 		} 
-		else if ( x == true) {
-			transform.eulerAngles = new Vector3 (0, xRotation, 0);			
+		else if ( faceRight == true) {
+			transform.eulerAngles = new Vector3 (0, rightRotation, 0);			
 		}
 		if(grounded) {			
 			// Force is added on every physics step the jump is held. JumpHp1 52 gives 520 per
@@ -209,16 +209,16 @@ public class playermovP1 : MonoBehaviour
 			if(Input.GetKey(KeyCode.LeftArrow) || left) {						
 						anim.SetBool ("IsWalking", true);
 						rb.MovePosition (transform.position + transform.forward * moveSpeed * Time.deltaTime);							
-						y = true;
-						x = false;
+						faceLeft = true;
+						faceRight = false;
 					}
 			if(!Input.GetKey(KeyCode.LeftArrow) && !left) {	
 					anim.SetBool ("IsWalking", false);				
 			}		
 			if(Input.GetKey(KeyCode.RightArrow) || right) {
 						rb.MovePosition (transform.position + transform.forward * moveSpeed * Time.deltaTime);
-						x = true;
-						y = false;	
+						faceRight = true;
+						faceLeft = false;	
 						anim.SetBool ("IsWalking", true);										
 			}					
 		}		
@@ -237,8 +237,8 @@ public class playermovP1 : MonoBehaviour
 	{
 		isDead = true;
 		Destroy (gameObject);
-		Done_RespawnPlayersDontDestroy Score = GameObject.FindWithTag ("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
-		Score.OnStart ();
+		Done_RespawnPlayersDontDestroy respawn = GameObject.FindWithTag ("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
+		respawn.OnStart ();
 		Application.LoadLevel (Application.loadedLevel);	
 	}		
 	public void Defense()

@@ -18,7 +18,7 @@ public class playermovP2 : MonoBehaviour
 
     public int EvasionShow;
     private Animator anim;
-    private bool y, x;
+    private bool faceLeft, faceRight;
     public float speedwallup;
     private Rigidbody rb;
     public bool grounded;
@@ -44,8 +44,8 @@ public class playermovP2 : MonoBehaviour
     private float maxJump = 54f;
 
 
-    float yRotation = 270.0f;
-    float xRotation = 90.0f;
+    float leftRotation = 270.0f;
+    float rightRotation = 90.0f;
 
     private ParticleSystem hitParticles;
     public float timeBetweenBullets = 0.15f;
@@ -72,8 +72,8 @@ public class playermovP2 : MonoBehaviour
 
         
 
-        y = false;
-        x = false;
+        faceLeft = false;
+        faceRight = false;
         Magicfire = false;
 
         // Jump and speed fall back to the max values. Evasion has no fallback, so a fresh save
@@ -232,14 +232,14 @@ public class playermovP2 : MonoBehaviour
     void FixedUpdate()
     {
         
-        if (y)
+        if (faceLeft)
         {
-            transform.eulerAngles = new Vector3(0.0f, yRotation, 0.0f);
+            transform.eulerAngles = new Vector3(0.0f, leftRotation, 0.0f);
 
         }
-        if (x)
+        if (faceRight)
         {
-            transform.eulerAngles = new Vector3(0.0f, xRotation, 0.0f);
+            transform.eulerAngles = new Vector3(0.0f, rightRotation, 0.0f);
         }
 
         if (grounded)
@@ -279,12 +279,12 @@ public class playermovP2 : MonoBehaviour
             {
                 anim.SetBool("IsWalking", true);
 
-                // Movement follows transform.forward, so direction comes from the facing set by y
-                // and x.
+                // Movement follows transform.forward, so direction comes from the facing set by
+                // faceLeft and faceRight.
                 rb.MovePosition(transform.position + transform.forward * moveSpeed * Time.deltaTime);
 
-                y = true;
-                x = false;
+                faceLeft = true;
+                faceRight = false;
             }
             if (!Input.GetKey(KeyCode.LeftArrow) && !left)
             {
@@ -294,8 +294,8 @@ public class playermovP2 : MonoBehaviour
  if (Input.GetKey(KeyCode.RightArrow) || right)
             {
                 rb.MovePosition(transform.position + transform.forward * moveSpeed * Time.deltaTime);
-                x = true;
-                y = false;
+                faceRight = true;
+                faceLeft = false;
                 anim.SetBool("IsWalking", true);
             }
         }
@@ -319,8 +319,8 @@ public class playermovP2 : MonoBehaviour
 
         isDead = true;
         Destroy(gameObject);
-        Done_RespawnPlayersDontDestroy DamageLine = GameObject.FindWithTag("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
-        DamageLine.OnStart();
+        Done_RespawnPlayersDontDestroy respawn = GameObject.FindWithTag("GameController").GetComponent<Done_RespawnPlayersDontDestroy>();
+        respawn.OnStart();
         // Reloads the current scene after the respawn controller's OnStart.
         Application.LoadLevel(Application.loadedLevel);
 
@@ -332,8 +332,8 @@ public class playermovP2 : MonoBehaviour
 
         (Instantiate(DefenseCircle, transform.position, transform.rotation) as GameObject).transform.parent = Player = GameObject.FindWithTag("Player").transform;
         StartCoroutine(TimerStop());
-        Done_Savelvlnumber Defense = GameObject.FindWithTag("UIObject").GetComponent<Done_Savelvlnumber>();
-        Defense.ShieldOn();
+        Done_Savelvlnumber shield = GameObject.FindWithTag("UIObject").GetComponent<Done_Savelvlnumber>();
+        shield.ShieldOn();
         // The shield adds 1000 evasion for timestoper seconds. TimerStop takes it back.
         evasionP2 += 1000;
 
